@@ -26,8 +26,7 @@ namespace FTWebControl
 
         public void BindReportGrid(DataTable dt)
         {
-            // Mono's GridView renders nothing for a null source, not the empty-data text.
-            gvReport.DataSource = dt ?? new DataTable();
+            gvReport.DataSource = dt;
             gvReport.DataBind();
         }
 

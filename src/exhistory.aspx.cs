@@ -19,8 +19,8 @@ public partial class ExHistory : FT.BasePage
 
     #region Private Methods
     /// <summary>
-    /// Reloads from the store on every call using the session user; returns null if the lookup or
-    /// query throws, after logging.
+    /// Reloads from the store on every call using the session user; if the lookup or query throws,
+    /// logs and rethrows.
     /// </summary>
     private DataTable BindExHistory()
     {
@@ -34,6 +34,7 @@ public partial class ExHistory : FT.BasePage
         catch (Exception ex)
         {
             ErrorLog.WriteLog("ExHistory.aspx", "BindExHistory", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            throw;
         }
         return dt;
 

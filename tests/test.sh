@@ -27,7 +27,8 @@ check export '[[ $export == *"attachment; filename=ExHistory.xls"*A101*A126* && 
 post -o /dev/null -d FTReportGridUC1%24txtEmail=trader@example.com -d FTReportGridUC1%24btnEmail=E-mail
 mail=$(< mail.log)
 check email '[[ $mail == *"To: trader@example.com"*"Subject: Ex-History"*A101*A126* ]]'
-page=$(curl -s $url)
-check "not signed in" '[[ $page == *"No executions found."* ]] && grep -q BindExHistory error.log'
+rm jar
+post -o /dev/null -d FTReportGridUC1%24txtEmail=nobody@example.com -d FTReportGridUC1%24btnEmail=E-mail
+check "not signed in" '! grep -q nobody@ mail.log && grep -q BindExHistory error.log'
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]
